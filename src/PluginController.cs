@@ -123,6 +123,9 @@ public class PluginController : MonoBehaviour, IGoogleAdsCallback, IInappPurchas
         }
         _bSetuped = true;
 
+        EventListenser += StaticScriptor.ExcecuteActionMainThread_Ads;
+        InappListenser += StaticScriptor.ExcecuteActionMainThread_Inapp;
+
         //Google Ads
         GoogleAdsBanner = new GoogleAdsBanner(AdsBanner, bannerType, bannerPosition);
         GoogleAdsBanner.SetListenser(this);
@@ -136,8 +139,8 @@ public class PluginController : MonoBehaviour, IGoogleAdsCallback, IInappPurchas
         // game-over reward.
         GoogleAdsReward.RequestAds(0);
 
-        // GameCenterControl and FirebaseControl are never assigned here, so the StaticScriptor
-        // helpers that use them need them set elsewhere first.
+        GameCenterControl = new GameCenterControl();
+        FirebaseControl = new FirebaseControl();
         InappPurchaseControl = new InappPurchaseControl();
         InappPurchaseControl.SetListenser(this);
     }
