@@ -49,7 +49,11 @@ public class DateTimeProfileDataOld : BaseProfileDataTypeOld<System.DateTime> {
         try {
             // A missing key, failed decryption or unparsable text all fall back to the default
             // instead of throwing.
-            result = System.DateTime.Parse(ProfileManagerOld.DataEncryption.Decrypt(UnityEngine.PlayerPrefs.GetString(encryptedTag)));
+            string text = ProfileManagerOld.DataEncryption.Decrypt(UnityEngine.PlayerPrefs.GetString(encryptedTag));
+            // Text saved before the culture-independent format is read in the current culture.
+            if (!System.DateTime.TryParseExact(text, "s", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out result)) {
+                result = System.DateTime.Parse(text);
+            }
         }
         catch {
             result = defaultValue;
@@ -59,9 +63,8 @@ public class DateTimeProfileDataOld : BaseProfileDataTypeOld<System.DateTime> {
     }
 
     protected override void saveToPlayerPrefs(System.DateTime value) {
-        // Stored as DateTime.ToString and read back with DateTime.Parse, both using the current
-        // culture, so a value saved under one culture may fail to parse under another and fall
-        // back to the default.
-        UnityEngine.PlayerPrefs.SetString(encryptedTag, ProfileManagerOld.DataEncryption.Encrypt(value.ToString()));
+        // Stored in the sortable format of the invariant culture, to whole seconds, so it reads
+        // back the same after the device's language or region changes.
+        UnityEngine.PlayerPrefs.SetString(encryptedTag, ProfileManagerOld.DataEncryption.Encrypt(value.ToString("s", System.Globalization.CultureInfo.InvariantCulture)));
     }
 }

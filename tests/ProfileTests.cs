@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,28 @@ public class ProfileTests
         string stored = PlayerPrefs.GetString(ProfileManagerOld.DataEncryption.Encrypt("last_gift"));
         Assert.NotEqual("", stored);
         Assert.DoesNotContain(time.ToString(), stored);
+    }
+
+    [Fact]
+    public void ASetTimeIsReadBackAfterTheCultureChanges()
+    {
+        var time = new DateTime(2026, 12, 13, 15, 6, 46);
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            new DateTimeProfileDataOld("moved_gift", DateTime.MinValue).setValue(time);
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Assert.Equal(time, new DateTimeProfileDataOld("moved_gift", DateTime.MinValue).Data);
+
+            // A time saved in the culture's own text before is still read in that culture.
+            PlayerPrefs.SetString(ProfileManagerOld.DataEncryption.Encrypt("old_gift"), ProfileManagerOld.DataEncryption.Encrypt(time.ToString()));
+            Assert.Equal(time, new DateTimeProfileDataOld("old_gift", DateTime.MinValue).Data);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
