@@ -163,7 +163,7 @@ public class StaticScriptor
             // The game scene hides the banner and preloads the game-over reward, then returns
             // early so RemoveAds cannot show the banner again during play.
             PluginController.Instance.GoogleAdsBanner.SetAdsShow(false);
-                PluginController.Instance.GoogleAdsReward.RequestAds(0);
+                PluginController.Instance.GoogleAdsReward.RequestAds(REWARD_IN_GAME_OVER);
                 return;
         }
         RemoveAds();
@@ -262,7 +262,7 @@ public class StaticScriptor
     }
     public static void PreloadRewardVideo()
     {
-        PluginController.Instance.GoogleAdsReward.RequestAds(0);
+        PluginController.Instance.GoogleAdsReward.RequestAds(REWARD_IN_GAME_OVER);
     }
     public static bool IsRewardVideoCanPlay()
     {
