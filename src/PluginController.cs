@@ -280,8 +280,7 @@ public class PluginController : MonoBehaviour, IGoogleAdsCallback, IInappPurchas
     {
         // Results are reported by the product's index in InappAndroidCodes, not by its store ID;
         // for example, the ID at position 2 is reported as "2".
-        int iType = -1;
-        iType = InappAndroidCodes.IndexOf(value);
+        int iType = InappAndroidCodes.IndexOf(value);
         // A product ID not in InappAndroidCodes, or a result with no subscribers, is dropped
         // without notice.
         if(iType != -1 && InappListenser != null)
